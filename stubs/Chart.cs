@@ -85,10 +85,10 @@ namespace Telerik.UI.Xaml.Controls.Chart
             {
                 Behaviors.ForEach(behavior => behavior.Tap(this, tapped));
             }
-            number = 1;
+            int bar = 1;
             foreach (DataPoint point in DataPoints)
             {
-                Console.WriteLine("{0}. {1}: {2:0.##}", number++, point.Category, point.Value);
+                Console.WriteLine("{0}. {1}: {2:0.##}", bar++, point.Category, point.Value);
             }
         }
     }
